@@ -615,6 +615,7 @@ namespace Ixlelin.UserPanel
 	objRetrieveEntity = new CriteriaRetrieve(typeof(Ixlelin.Entity.PNWKTBMEntity));
 	objCondition = objRetrieveEntity.NewCondition();
 	objCondition.Equals("PN_WKT_CODE" , _Entity.PN_WKT_CODE);
+	_DataPermission.TABLE_NAME ="PNWKTBM";
 	_DataPermission.UpdateCondition(objCondition);
 	EntityObject objEntityObject = Trans.RetrieveEntity(objRetrieveEntity);
 	if(objEntityObject != null)

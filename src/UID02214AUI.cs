@@ -77,11 +77,11 @@ namespace Ixlelin.UserPanel
                 else
                 {
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02214AV.ZZLookup;
-                    // With no column chosen the lookup searches PN_WKT_CODE, but the panel's
-                    // "column" slot is given the lookup text itself, not the column name.
+                    // With no column chosen the lookup searches PN_WKT_CODE; the panel's
+                    // "column" slot keeps the chosen option, as above.
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "PN_WKT_CODE";
                     _UID02214AV.ZZPanels["UID02214A", "lookup"] = _UID02214AV.ZZLookup;
-                    _UID02214AV.ZZPanels["UID02214A", "column"] = _UID02214AV.ZZLookup;
+                    _UID02214AV.ZZPanels["UID02214A", "column"] = _UID02214AV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")

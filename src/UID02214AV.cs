@@ -406,11 +406,11 @@ namespace Ixlelin.UserPanel
                 {
                     objComponent = new WebDateBox();
                 }
-                else if(objContext.getValue("CDF_CODE") == "L")
+                else if(objContext.getValue("CDF_TP_CODE") == "L")
                 {
                     objComponent = new WebCheckBox();
                 }
-                else if(objContext.getValue("CDF_CODE") == "N")
+                else if(objContext.getValue("CDF_TP_CODE") == "N")
                 {
                     objComponent = new WebFloatBox();
                 }
