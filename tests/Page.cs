@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
@@ -12,7 +13,8 @@ using Xunit;
 namespace UID02214A.Tests
 {
     /// <summary>
-    /// A fresh database from db/schema.sql for each test, and the screen run as its host runs it.
+    /// A fresh database from db/schema.sql for each test; the screen run as its host runs it, and the model as
+    /// the action joins it.
     /// </summary>
     public class Page
     {
@@ -42,28 +44,62 @@ namespace UID02214A.Tests
         }
 
         /// <summary>
-        /// One request through UID02214AUI: OnInit, Process, Render; the page's HTML comes back.
+        /// One request of the live block DEMO (unless the query names another) through UID02214AUI: OnInit,
+        /// Process, Render; the page's HTML comes back.
         /// </summary>
         public static string Open(string query)
         {
             StringWriter objWriter = new StringWriter();
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/UID02214A.ashx", query), new HttpResponse(objWriter));
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/UID02214A.ashx",
+                (query.Contains("ZZLiveBlock=") ? "" : "ZZLiveBlock=DEMO&") + query), new HttpResponse(objWriter));
             UID02214AUI objAction = new UID02214AUI();
             objAction.OnInit(HttpContext.Current);
             objAction.Process();
             objAction.Render(new HtmlTextWriter(objWriter));
             return objWriter.ToString();
         }
-    }
 
-    public class ScreenTests : Page
-    {
-        [Fact]
-        public void OpeningShowsTheFirstRecordTheListAndTheToolbar()
+        /// <summary>
+        /// The value an input of the page carries.
+        /// </summary>
+        public static string Field(string html, string name)
         {
-            string html = Open("ZZLiveBlock=DEMO");
-            File.WriteAllText("/tmp/page.html", html);
-            Assert.Contains("value=\"Cable repair\"", html);
+            return HttpUtility.HtmlDecode(Regex.Match(html, "name=\"" + Regex.Escape(name) + "\" value=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        public static UID02214AE Model(string user, Func<UID02214AM, UID02214AE> job)
+        {
+            StreamContext objTrans = new StreamContext(ZZGeneral.DbName());
+            objTrans.Writeable = true;
+            UID02214AM objModel = new UID02214AM();
+            objModel.Trans = objTrans;
+            objModel.ZZLOGON_ID = user;
+            objModel.Initialize();
+            try
+            {
+                return job(objModel);
+            }
+            finally
+            {
+                objTrans.Commit();
+                objTrans.Close();
+            }
+        }
+
+        public static UID02214AE Entity(string code, string type = "", string net = "")
+        {
+            UID02214AE objEntity = new UID02214AE();
+            objEntity.PN_WKT_CODE = code;
+            objEntity.PN_T_CODE = type;
+            objEntity.PN_NET_CODE = net;
+            return objEntity;
+        }
+
+        public static Ixlelin.Framework.Business.XEventArgs Event(string code)
+        {
+            Ixlelin.Framework.Business.XEventArgs objEventArgs = new Ixlelin.Framework.Business.XEventArgs();
+            objEventArgs.UDEF_CODE = code;
+            return objEventArgs;
         }
     }
 }
