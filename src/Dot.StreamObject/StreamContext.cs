@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using Mono.Data.Sqlite;
 
@@ -51,7 +52,7 @@ namespace Dot.StreamObject
             }
         }
 
-        public SqliteCommand Command(string text, Dictionary<string, object> parameters)
+        internal SqliteCommand Command(string text, Dictionary<string, object> parameters)
         {
             if (_Connection == null)
             {
@@ -130,17 +131,18 @@ namespace Dot.StreamObject
         {
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             List<string> names = new List<string>();
+            List<string> values = new List<string>();
             foreach (FieldInfo field in Fields(objEntity.GetType(), false))
             {
                 names.Add(Condition.Quote(field.Name));
+                values.Add("@v" + names.Count);
                 parameters["@v" + names.Count] = field.GetValue(objEntity);
             }
-            List<string> values = names.ConvertAll(n => "@v" + (names.IndexOf(n) + 1));
             string table = Condition.Quote(TableName(objEntity.GetType()));
             if (objEntity.Verified)
             {
                 Condition objKey = KeyCondition(new Condition(parameters), objEntity);
-                Execute("UPDATE " + table + " SET " + string.Join(", ", names.ConvertAll(n => n + " = " + values[names.IndexOf(n)]))
+                Execute("UPDATE " + table + " SET " + string.Join(", ", names.Select((name, i) => name + " = " + values[i]))
                     + " WHERE " + objKey.SQLStatement(), parameters);
             }
             else
