@@ -60,6 +60,11 @@ namespace Ixlelin.Framework.UI
             Wxf.XDeclareFinal();
             ZZCOLUMN objZZCOLUMN = new ZZCOLUMN();
             objZZCOLUMN.Trans = Trans;
+            List<bool> keys = Wxf.Columns.ConvertAll(at =>
+            {
+                objZZCOLUMN.getDefault(at.TableName, at.ColumnName);
+                return objZZCOLUMN.PK_COLUMN_BIT;
+            });
             QueryRows qrs = new QueryRows(Trans);
             qrs.CommandText = oZZQLite.SQLStatement;
             qrs.Open();
@@ -74,8 +79,7 @@ namespace Ixlelin.Framework.UI
                     {
                         AttributeMapping at = Wxf.Columns[count];
                         Wxf[at.Name] = qrs[count];
-                        objZZCOLUMN.getDefault(at.TableName, at.ColumnName);
-                        if (objZZCOLUMN.PK_COLUMN_BIT)
+                        if (keys[count])
                         {
                             pk.Add(ZZGeneral.Base64Encoder(at.ColumnName + "=" + qrs[count]));
                         }
