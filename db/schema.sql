@@ -82,4 +82,5 @@ INSERT INTO ZZCAPTION (UID_CODE, LABEL_ID, CAPTION) VALUES
     ('', 'DataNotFd', 'not found'), ('', 'DataExist', 'already exists'), ('', 'DataMiss', 'is missing'),
     ('', 'DataEOF', 'no next record'), ('', 'DataBOF', 'no previous record'), ('', 'DataBlank', 'no records'),
     ('', 'NotAccessRight', 'no right to open this screen'), ('', 'NotAddnewRight', 'no right to add'),
-    ('', 'NotUpdateRight', 'no right to update'), ('', 'NotDeleteRight', 'no right to delete');
+    ('', 'NotUpdateRight', 'no right to update'), ('', 'NotDeleteRight', 'no right to delete'),
+    ('', 'SystemError', 'the request failed');

@@ -218,7 +218,7 @@ namespace Ixlelin.UserPanel
 	oZZQLite.Make();
 	QueryRows qrs = new QueryRows(Trans);
 	qrs.CommandText = oZZQLite.SQLStatement;
-	qrs.Top = 10;
+	qrs.Top = objEventArgs.Top + 1;
 	qrs.Open();
 	Wxf wxf = new Wxf();
 	wxf.XDeclareStart();

@@ -260,8 +260,8 @@ namespace Ixlelin.UserPanel
             }
             catch (LogisticException oe)
             {
-                // Only logistic exceptions reach the view; other exceptions are traced and rolled
-                // back without any message to the user.
+                // A logistic exception reaches the view as it is; any other is traced, rolled back and
+                // shown as SystemError.
                 _UID02214AV.Exceptions.Add(oe);
                 ZZTrace.Error(ZFILE_NAME,  (Exception)oe);
                 // A rollback failure is traced but not rethrown, so the original error stays the
@@ -277,6 +277,7 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception e)
             {
+                _UID02214AV.Exceptions.Add(new LogisticException("UID02214A", "SystemError", ""));
                 ZZTrace.Error(ZFILE_NAME,  e);
                 try
                 {

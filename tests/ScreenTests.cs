@@ -115,6 +115,9 @@ namespace UID02214A.Tests
             Assert.Equal("moved", row["PN_WKT_RMKS"]);
             Assert.Equal("T3", row["PN_T_CODE"]);
             Assert.Equal("ADMIN", row["ZCHG_USER"]);
+
+            Sql("CREATE TRIGGER LOCKED BEFORE UPDATE ON PNWKTBM BEGIN SELECT RAISE(ABORT, 'locked'); END");
+            Assert.Contains("the request failed", Open("ZZEventArgs=UPDATE&IsPostBack=1&" + CODE + "=W02&Txt_PNWKTBM_PN_T_CODE=T3&Txt_PNWKTBM_PN_NET_CODE=N2"));
         }
 
         [Fact]
