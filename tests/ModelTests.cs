@@ -27,10 +27,7 @@ namespace UID02214A.Tests
             Assert.Equal("W02", rows[0]["PN_WKT_CODE"]);
             Assert.Equal(Entity("W02").PK_DATA, rows[0]["PK_DATA"]);
 
-            for (int i = 10; i < 30; i++)
-            {
-                Sql("INSERT INTO PNWKTBM (PN_WKT_CODE) VALUES (@p0)", "X" + i);
-            }
+            AddWorkTypesX10ToX29();
             objEventArgs = Event("");
             objEventArgs.Top = 12;
             Assert.Equal(13, Model("ADMIN", m => m.Search(objEventArgs, Entity(""))).Wxf.Rows.Count);

@@ -67,6 +67,14 @@ namespace UID02214A.Tests
             return HttpUtility.HtmlDecode(Regex.Match(html, "name=\"" + Regex.Escape(name) + "\" value=\"([^\"]*)\"").Groups[1].Value);
         }
 
+        public static void AddWorkTypesX10ToX29()
+        {
+            for (int i = 10; i < 30; i++)
+            {
+                Sql("INSERT INTO PNWKTBM (PN_WKT_CODE) VALUES (@p0)", "X" + i);
+            }
+        }
+
         public static UID02214AE Model(string user, Func<UID02214AM, UID02214AE> job)
         {
             StreamContext objTrans = new StreamContext(ZZGeneral.DbName());

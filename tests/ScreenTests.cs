@@ -160,10 +160,7 @@ namespace UID02214A.Tests
         [Fact]
         public void TheListPagesByFifteenRows()
         {
-            for (int i = 10; i < 30; i++)
-            {
-                Sql("INSERT INTO PNWKTBM (PN_WKT_CODE) VALUES (@p0)", "X" + i);
-            }
+            AddWorkTypesX10ToX29();
             string html = Open("");
             Assert.Contains(">X21</button>", html);
             Assert.DoesNotContain(">X22</button>", html);
