@@ -271,17 +271,17 @@ namespace Ixlelin.UserPanel
 	CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(Ixlelin.Entity.PNWKTBMEntity));
 	objRetrieveEntity.Top = objEventArgs.Top;
 	objCondition = objRetrieveEntity.NewCondition();
-	bool _Parm_ = _Setting.getBoolean("ZZOrderByAsc", "YES");
+	bool _OrderByAsc = _Setting.getBoolean("ZZOrderByAsc", "YES");
 	switch (objEventArgs.UDEF_CODE) 
 	{
-		case "FIRST":objRetrieveEntity.OrderBy("PN_WKT_CODE", _Parm_);
+		case "FIRST":objRetrieveEntity.OrderBy("PN_WKT_CODE", _OrderByAsc);
 		break;
-		case "LAST":objRetrieveEntity.OrderBy("PN_WKT_CODE", !_Parm_);
+		case "LAST":objRetrieveEntity.OrderBy("PN_WKT_CODE", !_OrderByAsc);
 		break;
 		case "NEXT":
 		if (_Entity.P_DATA == "")
 		{
-			if ( _Parm_ == true)
+			if ( _OrderByAsc == true)
 			{
 				objCondition.GreaterThan("PN_WKT_CODE", _Entity.PN_WKT_CODE);
 			}
@@ -292,7 +292,7 @@ namespace Ixlelin.UserPanel
 		}
 		else
 		{
-			if ( _Parm_ == true)
+			if ( _OrderByAsc == true)
 			{
 				objCondition.GreaterThan("PN_WKT_CODE", _Entity.P_DATA);
 			}
@@ -301,10 +301,10 @@ namespace Ixlelin.UserPanel
 				objCondition.LessThan("PN_WKT_CODE", _Entity.P_DATA);
 			}
 		}
-		objRetrieveEntity.OrderBy("PN_WKT_CODE", _Parm_);
+		objRetrieveEntity.OrderBy("PN_WKT_CODE", _OrderByAsc);
 		break;
 		case "PREV":
-		if ( _Parm_ == true)
+		if ( _OrderByAsc == true)
 		{
 			objCondition.LessThan("PN_WKT_CODE", _Entity.PN_WKT_CODE);
 		}
@@ -312,9 +312,9 @@ namespace Ixlelin.UserPanel
 		{
 			objCondition.GreaterThan("PN_WKT_CODE", _Entity.PN_WKT_CODE);
 		}
-		objRetrieveEntity.OrderBy("PN_WKT_CODE", !_Parm_);
+		objRetrieveEntity.OrderBy("PN_WKT_CODE", !_OrderByAsc);
 		break;
-		case "CANCEL":objRetrieveEntity.OrderBy("PN_WKT_CODE", _Parm_);
+		case "CANCEL":objRetrieveEntity.OrderBy("PN_WKT_CODE", _OrderByAsc);
 		break;		
 		case "LOOKUP":
 		ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"] );
@@ -335,19 +335,19 @@ namespace Ixlelin.UserPanel
 				objCondition.Expression(lsColumns[ii],lsData);
 			}
 		}
-		objRetrieveEntity.OrderBy("PN_WKT_CODE", _Parm_);
+		objRetrieveEntity.OrderBy("PN_WKT_CODE", _OrderByAsc);
 		break;
 		case "ACTIVETAB":
 		if(_Entity.PN_WKT_CODE != ""){
 			objCondition.Equals("PN_WKT_CODE" , _Entity.PN_WKT_CODE);
 		}
-		objRetrieveEntity.OrderBy("PN_WKT_CODE", _Parm_);
+		objRetrieveEntity.OrderBy("PN_WKT_CODE", _OrderByAsc);
 		break;
 		default:
 		if(_Entity.PN_WKT_CODE != ""){
 			objCondition.Equals("PN_WKT_CODE" , _Entity.PN_WKT_CODE);
 		}
-		objRetrieveEntity.OrderBy("PN_WKT_CODE", _Parm_);
+		objRetrieveEntity.OrderBy("PN_WKT_CODE", _OrderByAsc);
 		break;
 	}
 
@@ -759,7 +759,7 @@ namespace Ixlelin.UserPanel
         return _Entity;
         }
 
-		public UID02214AE UserDefine(Ixlelin.Framework.Business.XEventArgs cMethod, UID02214AE _Entity)
+		public UID02214AE UserDefine(Ixlelin.Framework.Business.XEventArgs objEventArgs, UID02214AE _Entity)
         {
         return _Entity;
         }
