@@ -215,9 +215,9 @@ namespace Ixlelin.UserPanel
             XDepend _XDepend = new XDepend();
             _XDepend.UID_CODE = UID_CODE;
             _XDepend.Trans = Trans;
-            ZZCDF _ZZCDF_XXX = new ZZCDF();
-            _ZZCDF_XXX.UID_CODE = UID_CODE;
-            _ZZCDF_XXX.Trans = Trans;
+            ZZCDF _ZZCDF = new ZZCDF();
+            _ZZCDF.UID_CODE = UID_CODE;
+            _ZZCDF.Trans = Trans;
             oXForm = new XForm();
             oXForm.UID_CODE = UID_CODE;
             oXForm.DbName = DbName;
@@ -394,10 +394,10 @@ namespace Ixlelin.UserPanel
             objPNWKTBM_PN_WKT_STATUS.NEW_CELL = true;
             objPNWKTBM_PN_WKT_STATUS.LINE_REVEAL = false;
             oXForm.AddObject(objPNWKTBM_PN_WKT_STATUS);
-            _ZZCDF_XXX.Process();
+            _ZZCDF.Process();
             // Each custom field defined for this screen becomes one more input on the form, placed
             // by its ORDINAL value rather than by the fixed indexes used above.
-            foreach(VContexts objContext in _ZZCDF_XXX.ZZCDFS)
+            foreach(VContexts objContext in _ZZCDF.ZZCDFS)
             {
                 AComponent objComponent = null;
                 // The component type is picked in order: a date box first, then a check box, then
@@ -424,7 +424,7 @@ namespace Ixlelin.UserPanel
                 objComponent.Decimal_Point = objContext.getInteger("DECIMAL_POINT");
                 objComponent.STATUS_CODE = objContext.getValue("STATUS_CODE");
                 // A column that does not allow nulls makes the field compulsory.
-                objComponent.Compulsory = !(objContext.getBoolean("COLUMN_NULLABLE"));
+                objComponent.Compulsory = !objContext.getBoolean("COLUMN_NULLABLE");
                 // A label id gives a translated caption; without one, the stored custom-field name
                 // is shown as it is.
                 if(objContext.getValue("LABEL_ID") != "")
@@ -510,7 +510,6 @@ namespace Ixlelin.UserPanel
             // The screen id is set here and added on every request, whatever the user's rights.
             objPNWKTBM_XUID_CODE.Text = "UID02214A";
             oXForm.AuthObject(objPNWKTBM_XUID_CODE);
-            string lbl_XUID_CODE = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
             _XDepend.Process();
             oXForm.AddXDepend(_XDepend.Depends);
             oWindow.AddWebForm(oXForm);
@@ -601,16 +600,16 @@ namespace Ixlelin.UserPanel
                     // The list starts with a separator, so for the first two columns it reads
                     // ";PNWKTBM.PN_T_CODE;PNWKTBM.PN_NET_CODE", and the same pattern continues for
                     // all seven searchable columns.
-                    string zzPrimaryKeys = "";
+                    string cLookColumns = "";
                     // These seven names match the columns offered in the quick-lookup option list
                     // in OnInit; a column added to one list needs adding to the other.
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_T_CODE";
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_NET_CODE";
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_WCZ_CODE";
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_WKT_CODE";
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_WKT_CONTEXT";
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_WKT_RMKS";
-                    zzPrimaryKeys += ";" + "PNWKTBM.PN_WKT_STATUS";
+                    cLookColumns += ";" + "PNWKTBM.PN_T_CODE";
+                    cLookColumns += ";" + "PNWKTBM.PN_NET_CODE";
+                    cLookColumns += ";" + "PNWKTBM.PN_WCZ_CODE";
+                    cLookColumns += ";" + "PNWKTBM.PN_WKT_CODE";
+                    cLookColumns += ";" + "PNWKTBM.PN_WKT_CONTEXT";
+                    cLookColumns += ";" + "PNWKTBM.PN_WKT_RMKS";
+                    cLookColumns += ";" + "PNWKTBM.PN_WKT_STATUS";
                     ZZTrace.Error(ZFILE_NAME, "lookup_xxxxxx" + _WebOption.Text);
                     // A semicolon in the chosen option marks it as a list of columns, so it is
                     // passed on as an any-column search over those columns.
@@ -620,7 +619,7 @@ namespace Ixlelin.UserPanel
                     }
                     else if(_WebOption.Text == "ZZLOOKUP_ANY_COLUMN")
                     {
-                        _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",zzPrimaryKeys,_WebLookup.Text);
+                        _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",cLookColumns,_WebLookup.Text);
                     }
                     else
                     {
