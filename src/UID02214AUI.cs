@@ -94,7 +94,7 @@ namespace Ixlelin.UserPanel
                 oSpliter.Separatorb = '=';
                 oSpliter.DecodeBase64 = true;
                 oSpliter.Split();
-                objEntity.PN_WKT_CODE = (oSpliter)["PN_WKT_CODE"];
+                objEntity.PN_WKT_CODE = oSpliter["PN_WKT_CODE"];
             }
             else if (cDefined_Code == "ACTIVETAB")
             {
@@ -263,7 +263,7 @@ namespace Ixlelin.UserPanel
                 // A logistic exception reaches the view as it is; any other is traced, rolled back and
                 // shown as SystemError.
                 _UID02214AV.Exceptions.Add(oe);
-                ZZTrace.Error(ZFILE_NAME,  (Exception)oe);
+                ZZTrace.Error(ZFILE_NAME,  oe);
                 // A rollback failure is traced but not rethrown, so the original error stays the
                 // one reported.
                 try
@@ -300,7 +300,6 @@ namespace Ixlelin.UserPanel
         {
             _UID02214AV.OnInit(objHttpContext);
             // DbName must be set here because Process builds the StreamContext from it.
-            DbName = _UID02214AV.DbName;
             DbName = _UID02214AV.DbName;
             ZZEventArgs = _UID02214AV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02214AV.ZZVIEW_STATUS_CODE;
